@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// The car's engine sound.
+/// </summary>
+public class LineCarAudio : MonoBehaviour
+{
+    public AudioSource source;
+
+    void Start()
+    {
+        source.Play();
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the game engine's Camera: no renderer.
+namespace UnityEngine
+{
+    public class Camera : Behaviour
+    {
+    }
+}
