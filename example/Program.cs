@@ -94,8 +94,8 @@ public static class Program
 
     /// <summary>
     /// Prints each object whose own active state changed, a new one (but not its new children)
-    /// when it is seen, and each shown Text whose text changed since it was last shown. A scene
-    /// that is just built is taken in without printing.
+    /// when it is seen, and each shown Text whose text changed or that has just come into view. A
+    /// scene that is just built is taken in without printing.
     /// </summary>
     static void Report(bool print)
     {
@@ -115,10 +115,14 @@ public static class Program
             }
             seen[go] = state;
             Text text = go.GetComponent<Text>();
-            if (print && text != null && go.activeInHierarchy)
+            if (text != null && !go.activeInHierarchy)
+            {
+                seen.Remove(text);
+            }
+            else if (text != null)
             {
                 seen.TryGetValue(text, out before);
-                if (text.text != (before ?? ""))
+                if (print && text.text != (before ?? ""))
                 {
                     Console.WriteLine(go.name + ": " + text.text);
                 }

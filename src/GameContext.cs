@@ -9,8 +9,6 @@ public class GameContext : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-        // Every stored preference is wiped on each Awake, even before the duplicate check below.
-        PreviewLabs.PlayerPrefs.DeleteAll();
         Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // A second GameContext destroys itself, so the managers below are created only by the
         // first.
