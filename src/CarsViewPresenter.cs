@@ -431,9 +431,8 @@ public class CarsViewPresenter : PanelBase<CarsViewPresenter>
     void BonusStart()
     {
         SoundManager.Instance.PlayAudio("click");
-        // The ticket is requested first, so it is spent even when bonus.IsOK is false and the game
-        // does not start.
-        if (PlayerManager.Instance.GetTickets(1) && bonus.IsOK)
+        // The ticket is spent only when a game can start.
+        if (bonus.IsOK && PlayerManager.Instance.GetTickets(1))
         {
             bonus.StartBonusGame();
             UpdateTickets();
