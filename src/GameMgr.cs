@@ -242,7 +242,7 @@ public class GameMgr
 	{
         if (MapManager.Instance.currentMap.type != Map.Type.Timer)
         {
-            
+            PanelBase<GameInfoViewPresenter>.Instance.txtDis.text = System.Math.Round(distance, 2).ToString();
         }
         else
         {
@@ -348,6 +348,7 @@ public class GameMgr
     /// </summary>
     public void CarFull(bool b)
     {
+        bool boosted = lineCarControl.useFull;
         lineCarControl.useFull = b;
         if (b)
         {
@@ -371,9 +372,9 @@ public class GameMgr
             lineCarControl.fullAudioSource.Stop();
 
             lineCarControl.flame.SetActive(false);
-            if (lineCarControl.Fuel> 0)
+            if (boosted)
             {
-                // The 20 is removed only while Fuel is above zero.
+                // The 20 is removed whenever the press added it, fuel or none.
                 lineCarControl.MaxSpeed -= 20f;
             }
         }
@@ -455,7 +456,7 @@ public class GameMgr
     }
 
     /// <summary>
-    /// Sets the body tilt for each camera. Index 3 has no case and keeps the last tilt set.
+    /// Sets the body tilt for each camera.
     /// </summary>
     void SetCarBodyRotate(int index)
     {
@@ -481,7 +482,7 @@ public class GameMgr
                 lineCarControl.bodyRotationZ = 4f;
 
                 break;
-            case 4:
+            case 3:
                 lineCarControl.bodyRotationY = 4f;
                 lineCarControl.bodyRotationX = 2f;
                 lineCarControl.bodyRotationZ = 4f;

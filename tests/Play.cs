@@ -45,6 +45,15 @@ public static class Play
         }
     }
 
+    /// <summary>
+    /// From the garage's menu, a run on the map of that index.
+    /// </summary>
+    public static LineCarControl Race(int map)
+    {
+        Input("click btnStart", "click btnNext", "click btnMaps" + map);
+        return GameMgr.Instance.lineCarControl;
+    }
+
     public static string Text(string name)
     {
         return GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
