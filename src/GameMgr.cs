@@ -222,8 +222,16 @@ public class GameMgr
         over = false;
     }
 
+    /// <summary>
+    /// Freezes the run; CotinueGame reverses it.
+    /// </summary>
     public void GameOver()
     {
+        Time.timeScale = 0;
+        over = true;
+        lineCarControl.rigi.isKinematic = true;
+        lineCarControl.collider.isTrigger = true;
+        lineCarControl.lineCarAudio.source.Stop();
     }
 
 	public void UpdateScore()
