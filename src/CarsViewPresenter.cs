@@ -375,10 +375,10 @@ public class CarsViewPresenter : PanelBase<CarsViewPresenter>
     {
         SoundManager.Instance.PlayAudio("click");
         // The palette is closed before opening settings so it does not remain on top behind the
-        // settings panel.
+        // settings panel, and the stats and car buttons come back with it.
         if (imgColor.gameObject.activeSelf)
         {
-            imgColor.gameObject.SetActive(false);
+            ShowOrHideColor();
         }
         SetViewPresenter.Instance.ShowSeting();
     }

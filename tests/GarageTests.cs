@@ -9,11 +9,12 @@ public class GarageTests
     public void SettingsChangeAndStaySaved()
     {
         Play.NewGame();
-        Play.Input("click btnStart", "click btnSet", "click btnMirrors", "click btnCamera", "click btnController", "click btnController");
+        Play.Input("click btnStart", "click btnColor", "click btnSet", "click btnMirrors", "click btnCamera", "click btnController", "click btnController");
         Assert.Equal("Off", Play.Text("txtMirrors"));
         Assert.Equal("A", Play.Text("txtController"));
         Play.Input("click btnClose");
         Assert.False(Play.Shown("SetView"));
+        Assert.True(Play.Shown("imgData") && Play.Shown("btnNextCar") && Play.Shown("btnPreCar"));
         Play.Restart();
         Assert.False(SetManager.Instance.UseMirrors);
         Assert.Equal(1, SetManager.Instance.CameraType);
