@@ -13,15 +13,15 @@ public class GameInterfaceImp : GameInterface
         // resumes.
         if(SceneManager.GetActiveScene().name != "Garage")
         {
-            PanelBase<OverViewPresenter>.Instance.HidePanel();
+            OverViewPresenter.Instance.HidePanel();
             GameMgr.Instance.CotinueGame();
         }
         else
         {
             PlayerManager.Instance.AddCoins(coins);
             MessageWindow.Instance.ShowMessage("Got " + coins + " Coins.");
-            PanelBase<CarsViewPresenter>.Instance.UpdateCoins();
-            PanelBase<MapViewPresenter>.Instance.UpdateCoins();
+            CarsViewPresenter.Instance.UpdateCoins();
+            MapViewPresenter.Instance.UpdateCoins();
         }
       
     }

@@ -122,10 +122,10 @@ public class GameMgr
 
         follow3 = GamePlay.Instance.follow;
 
-        PanelBase<GameViewPresenter>.Instance.UpdateImgFull(lineCarControl.Fuel);
-        PanelBase<PauseViewPresenter>.Instance.SetDefController();
+        GameViewPresenter.Instance.UpdateImgFull(lineCarControl.Fuel);
+        PauseViewPresenter.Instance.SetDefController();
 
-        PanelBase<GameInfoViewPresenter>.Instance.imgTime.gameObject.SetActive(MapManager.Instance.currentMap.type == Map.Type.Timer);
+        GameInfoViewPresenter.Instance.imgTime.gameObject.SetActive(MapManager.Instance.currentMap.type == Map.Type.Timer);
 
         lineCarControl.rigi.isKinematic = false;
         lineCarControl.collider.isTrigger = false;
@@ -159,7 +159,7 @@ public class GameMgr
             if (lineCarControl.Fuel > 0)
             {
                 lineCarControl.Fuel -= Time.deltaTime;
-                PanelBase<GameViewPresenter>.Instance.UpdateImgFull(lineCarControl.Fuel);
+                GameViewPresenter.Instance.UpdateImgFull(lineCarControl.Fuel);
             }
         }
         else
@@ -171,7 +171,7 @@ public class GameMgr
             {
                 lineCarControl.Fuel = CarManager.Instance.currentCar.Fuel;
             }
-            PanelBase<GameViewPresenter>.Instance.UpdateImgFull(lineCarControl.Fuel);
+            GameViewPresenter.Instance.UpdateImgFull(lineCarControl.Fuel);
         }
 
         
@@ -209,7 +209,7 @@ public class GameMgr
         startPlayTime = Time.time;
         Time.timeScale = 1;
         SceneManager.LoadScene(SceneManager.GetActiveScene().name);
-        PanelBase<PauseViewPresenter>.Instance.SetDefController();
+        PauseViewPresenter.Instance.SetDefController();
         lineCarControl.rigi.isKinematic = false;
         lineCarControl.collider.isTrigger = false;
         time = 60;
@@ -236,21 +236,21 @@ public class GameMgr
 
 	public void UpdateScore()
 	{
-		PanelBase<GameInfoViewPresenter>.Instance.UpdateScore (score);
+		GameInfoViewPresenter.Instance.UpdateScore (score);
 	}
 
     public void UpdateCurrentSpeed()
     {
         
-        PanelBase<GameInfoViewPresenter>.Instance.UpdateCurrentSpeed(currentSpeed);
-        PanelBase<GameInfoViewPresenter>.Instance.txtCurrentGear.text = (lineCarControl.m_GearNum+1).ToString();
+        GameInfoViewPresenter.Instance.UpdateCurrentSpeed(currentSpeed);
+        GameInfoViewPresenter.Instance.txtCurrentGear.text = (lineCarControl.m_GearNum+1).ToString();
     }
 
 	public void UpdateDistance()
 	{
         if (MapManager.Instance.currentMap.type != Map.Type.Timer)
         {
-            PanelBase<GameInfoViewPresenter>.Instance.txtDis.text = System.Math.Round(distance, 2).ToString();
+            GameInfoViewPresenter.Instance.txtDis.text = System.Math.Round(distance, 2).ToString();
         }
         else
         {
@@ -275,7 +275,7 @@ public class GameMgr
             {
                 time--;
                 timer = 1;
-                PanelBase<GameInfoViewPresenter>.Instance.txtTime.text = time.ToString();
+                GameInfoViewPresenter.Instance.txtTime.text = time.ToString();
                 // Ends a Timer run on the tick that reaches zero.
                 if (time <= 0)
                 {
@@ -293,7 +293,7 @@ public class GameMgr
                 time++;
                 // Subtracting keeps any overshoot, so no fraction is lost between increments.
                 timer --;
-                PanelBase<GameInfoViewPresenter>.Instance.txtTime.text = time.ToString();
+                GameInfoViewPresenter.Instance.txtTime.text = time.ToString();
             }
         }
 
@@ -314,25 +314,25 @@ public class GameMgr
                 PlayerManager.Instance.Score0 = score;
                 PlayerManager.Instance.AddCoins(coins);
 
-                PanelBase<OverViewPresenter>.Instance.UpdateOverInfo(score, coins, PlayerManager.Instance.Score0, distance, miss, highSpeedAll);
+                OverViewPresenter.Instance.UpdateOverInfo(score, coins, PlayerManager.Instance.Score0, distance, miss, highSpeedAll);
                 break;
             case Map.Type.Two:
                 PlayerManager.Instance.Score1 = score;
                 PlayerManager.Instance.AddCoins(coins);
-                PanelBase<OverViewPresenter>.Instance.UpdateOverInfo(score, coins, PlayerManager.Instance.Score1, distance, miss, highSpeedAll);
+                OverViewPresenter.Instance.UpdateOverInfo(score, coins, PlayerManager.Instance.Score1, distance, miss, highSpeedAll);
                 break;
 
 
             case Map.Type.Timer:
                 PlayerManager.Instance.Score2 = score;
                 PlayerManager.Instance.AddCoins(coins);
-                PanelBase<OverViewPresenter>.Instance.UpdateOverInfo(score, coins, PlayerManager.Instance.Score2, distance, miss, highSpeedAll);
+                OverViewPresenter.Instance.UpdateOverInfo(score, coins, PlayerManager.Instance.Score2, distance, miss, highSpeedAll);
                 break;
 
         }
         PoolW.Instance.HideAICar(obj);
         // The over panel opens through GameManager.GameOver's callback, not directly.
-        GameManager.GameOver(PanelBase<OverViewPresenter>.Instance.ShowPanel);
+        GameManager.GameOver(OverViewPresenter.Instance.ShowPanel);
     }
 
 
@@ -344,8 +344,8 @@ public class GameMgr
         //gameover
         PlayerManager.Instance.Score2 = score;
         PlayerManager.Instance.AddCoins(coins);
-        PanelBase<OverViewPresenter>.Instance.UpdateOverInfo(score, coins, PlayerManager.Instance.Score2, distance, miss, highSpeedAll);
-        PanelBase<OverViewPresenter>.Instance.Show2();
+        OverViewPresenter.Instance.UpdateOverInfo(score, coins, PlayerManager.Instance.Score2, distance, miss, highSpeedAll);
+        OverViewPresenter.Instance.Show2();
     }
 
 
@@ -404,8 +404,8 @@ public class GameMgr
     /// </summary>
     public void CotinueGame()
     {
-        PanelBase<GameInfoViewPresenter>.Instance.ShowPanel();
-        PanelBase<GameViewPresenter>.Instance.ShowPanel();
+        GameInfoViewPresenter.Instance.ShowPanel();
+        GameViewPresenter.Instance.ShowPanel();
         Time.timeScale = 1f;
         over = false;
         lineCarControl.Body.transform.localPosition =Vector3.zero;
@@ -519,13 +519,13 @@ public class GameMgr
 		if(currentSpeed >= 80 )
 		{
 			highSpeedOnce += Time.deltaTime;
-			PanelBase<GameInfoViewPresenter>.Instance.UpdateHighSpeed(highSpeedOnce);
-			PanelBase<GameInfoViewPresenter>.Instance.ShowOrHideHighSpeed(true);
+			GameInfoViewPresenter.Instance.UpdateHighSpeed(highSpeedOnce);
+			GameInfoViewPresenter.Instance.ShowOrHideHighSpeed(true);
 		}
 		else
 		{
 			highSpeedOnce = 0;
-			PanelBase<GameInfoViewPresenter>.Instance.ShowOrHideHighSpeed(false);
+			GameInfoViewPresenter.Instance.ShowOrHideHighSpeed(false);
 		}
 	}
 

@@ -28,8 +28,8 @@ public class GamePlay : MonoBehaviour
         GameMgr.Instance.spawnParent = spawnParent;
         GameMgr.Instance.triggerScoreCar = triggerScoreCar;
         GameMgr.Instance.InitPlayer();
-        PanelBase<GameInfoViewPresenter>.Instance.ShowPanel();
-        PanelBase<GameViewPresenter>.Instance.ShowPanel();
+        GameInfoViewPresenter.Instance.ShowPanel();
+        GameViewPresenter.Instance.ShowPanel();
         GameMgr.Instance.start = true;
     }
 

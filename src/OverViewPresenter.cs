@@ -49,8 +49,8 @@ public class OverViewPresenter : PanelBase<OverViewPresenter>
     void Show(bool canContinue)
     {
         GameMgr.Instance.GameOver();
-        PanelBase<GameViewPresenter>.Instance.HidePanel();
-        PanelBase<GameInfoViewPresenter>.Instance.HidePanel();
+        GameViewPresenter.Instance.HidePanel();
+        GameInfoViewPresenter.Instance.HidePanel();
         btnContinue.gameObject.SetActive(canContinue);
         UIGameObject.SetActive(true);
     }

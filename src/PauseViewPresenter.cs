@@ -56,7 +56,7 @@ public class PauseViewPresenter : PanelBase<PauseViewPresenter>
     public void SetDefController()
     {
         string controller = SetManager.Instance.Controller;
-        GameViewPresenter view = PanelBase<GameViewPresenter>.Instance;
+        GameViewPresenter view = GameViewPresenter.Instance;
         view.btnThrottleW.gameObject.SetActive(controller == "W");
         view.btnBrakeW.gameObject.SetActive(controller == "W");
         view.btnThrottleG.gameObject.SetActive(controller == "G");

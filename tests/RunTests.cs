@@ -18,7 +18,7 @@ public class RunTests
         Assert.False(car.backCamera.gameObject.activeSelf);
         Assert.Equal(GameState.PLAY, GameMgr.Instance.GameState);
         Assert.True(Play.Shown("GameView"));
-        Assert.Equal(0.4f, PanelBase<GameViewPresenter>.Instance.imgFull.fillAmount, 3);
+        Assert.Equal(0.4f, GameViewPresenter.Instance.imgFull.fillAmount, 3);
         Assert.Equal("0", Play.Text("txtDis"));
     }
 
@@ -33,7 +33,7 @@ public class RunTests
         Assert.Equal(120, car.CurrentSpeed);
         Assert.Equal("120", Play.Text("txtCurrentSpeed"));
         Assert.Equal("4", Play.Text("txtCurrentGear"));
-        Assert.Equal(41.0f, PanelBase<GameInfoViewPresenter>.Instance.imgIndic.transform.localEulerAngles.z, 1);
+        Assert.Equal(41.0f, GameInfoViewPresenter.Instance.imgIndic.transform.localEulerAngles.z, 1);
         Assert.True(Play.Shown("imgHighSpeed"));
         Assert.Equal(System.Math.Round(car.transform.position.z * 0.001, 2).ToString(), Play.Text("txtDis"));
         Play.Input("up btnThrottleW", "down btnBrakeW", "frames 60");
@@ -58,7 +58,7 @@ public class RunTests
         Assert.True(car.flame.activeSelf);
         Play.Input("frames 300");
         Assert.True(car.Fuel <= 0);
-        Assert.Equal(car.Fuel * 0.1f, PanelBase<GameViewPresenter>.Instance.imgFull.fillAmount);
+        Assert.Equal(car.Fuel * 0.1f, GameViewPresenter.Instance.imgFull.fillAmount);
         Play.Input("up btnFull");
         Assert.Equal(120, car.MaxSpeed);
         Assert.False(car.flame.activeSelf);
