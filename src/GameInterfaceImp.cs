@@ -11,7 +11,7 @@ public class GameInterfaceImp : GameInterface
 
         // Outside the garage the coins argument is ignored: the over panel is hidden and the run
         // resumes.
-        if(SceneManager.GetActiveScene().name != "Garage")
+        if(SceneManager.GetActiveScene().name != GameMgr.Instance.garageName)
         {
             OverViewPresenter.Instance.HidePanel();
             GameMgr.Instance.CotinueGame();
