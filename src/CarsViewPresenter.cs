@@ -530,10 +530,10 @@ public class CarsViewPresenter : PanelBase<CarsViewPresenter>
         }
         // Bars are scaled against fixed maxima: speed 200, brake 20, fuel and acceleration 10. For
         // example, a max speed of 150 fills 0.75 of the bar.
-        imgSpeed.fillAmount = (float)car.MaxSpeed / 200f;
-        imgBrake.fillAmount = (float)car.Brake /20f;
-        imgFuel.fillAmount = (float)car.Fuel / 10f;
-        imgAcc.fillAmount = (float)car.Acc / 10f;
+        imgSpeed.fillAmount = car.MaxSpeed / 200f;
+        imgBrake.fillAmount = car.Brake / 20f;
+        imgFuel.fillAmount = car.Fuel / 10f;
+        imgAcc.fillAmount = car.Acc / 10f;
         Lock = car.Locked;
     }
 
