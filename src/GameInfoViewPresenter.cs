@@ -51,12 +51,10 @@ public class GameInfoViewPresenter : PanelBase<GameInfoViewPresenter>
     public void UpdateCurrentSpeed(float speed)
     {
         txtCurrentSpeed.text = speed.ToString("00");
-        float x = 0;
-        float y = 0;
         // 150是定义最大的速度，10和165是对应着仪表盘上的极限角度。
         float z = Mathf.Lerp(165f, 10f, speed / 150f);
         // 指针的更新
-        imgIndic.transform.localEulerAngles = new Vector3(x, y, z);
+        imgIndic.transform.localEulerAngles = new Vector3(0, 0, z);
     }
 
     public void HidePanel()

@@ -109,44 +109,40 @@ public class GameViewPresenter : PanelBase<GameViewPresenter>
     /// </summary>
     void BtnAlways(GameObject go, bool b)
     {
-        string name = go.name;
-        if (name != null)
+        switch (go.name)
         {
-            switch (name)
-            {
-                case "btnSteerLeft":
-                    InputSystem.Instance.left = b;
-                    return;
-                case "btnSteerRight":
-                    InputSystem.Instance.right = b;
-                    return;
-                case "btnBrakeW":
-                    InputSystem.Instance.Brake(b);
-                    return;
-                case "btnBrakeG":
-                    InputSystem.Instance.Brake(b);
-                    return;
-                case "btnBrakeA1":
-                    InputSystem.Instance.Brake(b);
-                    return;
-                case "btnBrakeA2":
-                    InputSystem.Instance.Brake(b);
-                    return;
-                case "btnThrottleG":
-                    InputSystem.Instance.Accel(b);
-                    return;
-                case "btnThrottleW":
-                    InputSystem.Instance.Accel(b);
-                    return;
-                case "btnThrottleA":
-                    InputSystem.Instance.Accel(b);
-                    return;
-                case "btnFull":
-                    UseFull(b);
-                    break;
-                default:
-                    return;
-            }
+            case "btnSteerLeft":
+                InputSystem.Instance.left = b;
+                return;
+            case "btnSteerRight":
+                InputSystem.Instance.right = b;
+                return;
+            case "btnBrakeW":
+                InputSystem.Instance.Brake(b);
+                return;
+            case "btnBrakeG":
+                InputSystem.Instance.Brake(b);
+                return;
+            case "btnBrakeA1":
+                InputSystem.Instance.Brake(b);
+                return;
+            case "btnBrakeA2":
+                InputSystem.Instance.Brake(b);
+                return;
+            case "btnThrottleG":
+                InputSystem.Instance.Accel(b);
+                return;
+            case "btnThrottleW":
+                InputSystem.Instance.Accel(b);
+                return;
+            case "btnThrottleA":
+                InputSystem.Instance.Accel(b);
+                return;
+            case "btnFull":
+                UseFull(b);
+                break;
+            default:
+                return;
         }
     }
 
@@ -162,6 +158,5 @@ public class GameViewPresenter : PanelBase<GameViewPresenter>
 
     void OnDownOnly(GameObject go)
     {
-        string name = go.name;
     }
 }
