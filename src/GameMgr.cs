@@ -408,7 +408,7 @@ public class GameMgr
         GameViewPresenter.Instance.ShowPanel();
         Time.timeScale = 1f;
         over = false;
-        lineCarControl.Body.transform.localPosition =Vector3.zero;
+        lineCarControl.Body.localPosition =Vector3.zero;
 
         lineCarControl.rigi.isKinematic = false;
         lineCarControl.collider.isTrigger = false;
@@ -431,7 +431,7 @@ public class GameMgr
             // Easing stops within 0.001 of the origin and leaves that offset instead of snapping.
             if (Vector3.Distance(lineCarControl.cameraContnier.localPosition, Vector3.zero) > 0.001f)
             {
-                lineCarControl.cameraContnier.localPosition = Vector3.Lerp(lineCarControl.cameraContnier.transform.localPosition, Vector3.zero, Time.deltaTime * 10);
+                lineCarControl.cameraContnier.localPosition = Vector3.Lerp(lineCarControl.cameraContnier.localPosition, Vector3.zero, Time.deltaTime * 10);
                 lineCarControl.cameraContnier.rotation = Quaternion.Lerp(lineCarControl.cameraContnier.rotation, tran.rotation, Time.deltaTime * 10);
             }
         }
